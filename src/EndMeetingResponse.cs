@@ -1,0 +1,10 @@
+namespace BigBlueButtonSDK
+{
+    /// <summary>
+    /// Only the common fields are used: return code, message and message key.
+    /// </summary>
+    public class EndMeetingResponse:BaseResponse
+    {
+        
+    }
+}
