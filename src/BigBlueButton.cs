@@ -36,7 +36,7 @@ namespace BigBlueButtonSDK
                 // Throws if Execute returned null. The browser opens only when the server sent a
                 // non-empty body.
                 if (IsOpenBrowser && response.Response.Length>0)
-                    Process.Start(request.RequestURL);
+                    Process.Start(new ProcessStartInfo(request.RequestURL) { UseShellExecute = true });
                 return response;
             }
             return null;

@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -152,6 +154,36 @@ namespace BigBlueButtonSDK.Tests
             Assert.Equal("Name of m1", recording.Name);
             Assert.True(recording.Published);
             Assert.Equal(recorded.CreateTime, recording.StartTime);
+        }
+
+        [Fact]
+        public void JoinWithBrowserHandsTheJoinUrlToTheOpener()
+        {
+            string stubs = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(stubs, "stubs", "xdg-open")))
+                stubs = Path.GetDirectoryName(stubs);
+            string log = Path.GetTempFileName();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(stubs, "stubs") + ":" + path);
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
+            try
+            {
+                var created = Create("m1");
+                var request = JoinRequest(created, "Alice", created.ModeratorPassword);
+                var joined = BigBlueButton.JoinMeeting(request, true);
+                Assert.Contains("Alice", joined.Response);
+
+                var waited = Stopwatch.StartNew();
+                while (!File.ReadAllText(log).EndsWith("\n") && waited.Elapsed.TotalSeconds < 10)
+                    System.Threading.Thread.Sleep(50);
+                Assert.Equal(request.RequestURL + "\n", File.ReadAllText(log));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Environment.SetEnvironmentVariable("XDG_OPEN_LOG", null);
+                File.Delete(log);
+            }
         }
 
         [Fact]
