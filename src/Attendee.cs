@@ -27,13 +27,8 @@ namespace BigBlueButtonSDK
         {
             get
             {
-                // Decoded on read because the name may arrive URL-encoded; plain text without
-                // escapes passes through as is.
-                string encodedParam = GetValueByName("fullName");
-                return System.Net.WebUtility.UrlDecode(encodedParam);
+                return GetValueByName("fullName");
             }
-            // The setter stores the value unencoded, while the getter still decodes, so a "+" or
-            // "%" in a set name changes on read.
             set
             {
                 AddHashTable("fullName", value);

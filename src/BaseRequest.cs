@@ -37,8 +37,8 @@ namespace BigBlueButtonSDK
             foreach (DictionaryEntry item in _parameters)
             {
                 string value =(string)  item.Value;
-                // Spaces become "+". Other characters are sent as given, unescaped.
-                value = value.Replace(" ", "+");
+                // URL-encoded: spaces become "+", and "&", "=", "%" and non-ASCII text are escaped.
+                value = WebUtility.UrlEncode(value);
                 url = url + item.Key + "=" + value + "&";
             }
             url = url.TrimEnd('&');
@@ -187,14 +187,16 @@ namespace BigBlueButtonSDK
             try
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(RequestURL);
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader sr = new StreamReader(response.GetResponseStream());
-                if (sr !=null)
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader sr = new StreamReader(response.GetResponseStream()))
                 {
-                    var fileContent = sr.ReadToEnd();
-                    // Setting Response parses the XML into the response's key table.
-                    _response.Response = fileContent;
-                    return _response;
+                    if (sr !=null)
+                    {
+                        var fileContent = sr.ReadToEnd();
+                        // Setting Response parses the XML into the response's key table.
+                        _response.Response = fileContent;
+                        return _response;
+                    }
                 }
             }
             catch (Exception)

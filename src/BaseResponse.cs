@@ -95,6 +95,8 @@ namespace BigBlueButtonSDK
                     // A null resolver keeps external entities and DTDs from being fetched.
                     xmlResponse.XmlResolver = null;
                     xmlResponse.LoadXml(value);
+                    // Entries of an earlier reply go, so none of them is reported for this one.
+                    _hashTable.Clear();
                     if (xmlResponse != null)
                     {
                         // Only the first <response> element is read.

@@ -33,9 +33,9 @@ namespace BigBlueButtonSDK
             if (request != null)
             {
                 var response=request.Execute();
-                // Throws if Execute returned null. The browser opens only when the server sent a
+                // Returns null if Execute returned null. The browser opens only when the server sent a
                 // non-empty body.
-                if (IsOpenBrowser && response.Response.Length>0)
+                if (IsOpenBrowser && response != null && response.Response.Length>0)
                     Process.Start(new ProcessStartInfo(request.RequestURL) { UseShellExecute = true });
                 return response;
             }
@@ -54,9 +54,9 @@ namespace BigBlueButtonSDK
             request.ServerURL = ServerURL;
             request.SecuritySalt = SecuritySalt;
             request.MeetingID = MeetingID;
-            // A failed request returns null, so reading IsRunning then throws.
+            // A failed request returns null, which counts as not running.
             IsMeetingRunningResponse response = request.Execute();
-            return response.IsRunning;
+            return response != null && response.IsRunning;
         }
     }
 }

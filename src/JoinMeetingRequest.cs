@@ -28,19 +28,14 @@ namespace BigBlueButtonSDK
         [Description("The full name that is to be used to identify this user to other conference attendees.")]
         public string FullName 
         { 
-            // The stored value is URL-encoded by the setter, so it is decoded here to hand back
-            // the name as typed.
+            // Stored as typed, like the other parameters; GetURL encodes it.
             get 
             {
-                string  encodedParam = GetParamByName("fullName");
-                return WebUtility.UrlDecode(encodedParam);
+                return GetParamByName("fullName");
             } 
-            // Only the name is encoded before storing; the other parameters are stored exactly as
-            // given.
             set
             {
-                string encodedParam = WebUtility.UrlEncode(value);
-                AddParameters("fullName", encodedParam);
+                AddParameters("fullName", value);
             }
         }
 

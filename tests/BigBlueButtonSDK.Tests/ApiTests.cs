@@ -120,9 +120,10 @@ namespace BigBlueButtonSDK.Tests
         {
             Create("m1");
             Create("m2");
+            Create("r&d = 100% zürich");
             var meetings = Prepare(new GetMeetingsRequest()).Execute();
             Assert.True(meetings.IsSuccess);
-            Assert.Equal(new[] { "m1:Name of m1", "m2:Name of m2" }, meetings.Meetings.Select(m => m.MeetingID + ":" + m.MeetingName).OrderBy(m => m));
+            Assert.Equal(new[] { "m1:Name of m1", "m2:Name of m2", "r&d = 100% zürich:Name of r&d = 100% zürich" }, meetings.Meetings.Select(m => m.MeetingID + ":" + m.MeetingName).OrderBy(m => m));
         }
 
         [Fact]
