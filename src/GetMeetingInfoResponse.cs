@@ -87,8 +87,8 @@ namespace BigBlueButtonSDK
             {
                 // ToLower makes the match case-insensitive, but a missing value would need the
                 // lookup to return non-null.
-                string discard = GetValueByName("running").ToLower();
-                return discard == "true";
+                string running = GetValueByName("running").ToLower();
+                return running == "true";
             }
         }
 
@@ -96,8 +96,8 @@ namespace BigBlueButtonSDK
         {
             get
             {
-                string discard = GetValueByName("recording").ToLower();
-                return discard == "true";
+                string recording = GetValueByName("recording").ToLower();
+                return recording == "true";
             }
         }
 
@@ -105,8 +105,8 @@ namespace BigBlueButtonSDK
         {
             get
             {
-                string discard = GetValueByName("hasBeenForciblyEnded").ToLower();
-                return discard == "true";
+                string forciblyEnded = GetValueByName("hasBeenForciblyEnded").ToLower();
+                return forciblyEnded == "true";
             }
         }
 
@@ -135,8 +135,8 @@ namespace BigBlueButtonSDK
                 // Stays 0 when the value is missing, empty or not a valid integer, since TryParse
                 // sets 0 on failure.
                 int participantCount = 0;
-                string discard = GetValueByName("participantCount");
-                if (!String.IsNullOrEmpty(discard)) { int.TryParse(discard, out participantCount); }
+                string text = GetValueByName("participantCount");
+                if (!String.IsNullOrEmpty(text)) { int.TryParse(text, out participantCount); }
                 return participantCount;
             }
         }
@@ -146,8 +146,8 @@ namespace BigBlueButtonSDK
             get
             {
                 int maxUsers = 0;
-                string discard = GetValueByName("maxUsers");
-                if (!String.IsNullOrEmpty(discard)) { int.TryParse(discard, out maxUsers); }
+                string text = GetValueByName("maxUsers");
+                if (!String.IsNullOrEmpty(text)) { int.TryParse(text, out maxUsers); }
                 return maxUsers;
             }
         }
@@ -157,8 +157,8 @@ namespace BigBlueButtonSDK
             get
             {
                 int moderatorCount = 0;
-                string discard = GetValueByName("moderatorCount");
-                if (!String.IsNullOrEmpty(discard)) { int.TryParse(discard, out moderatorCount); }
+                string text = GetValueByName("moderatorCount");
+                if (!String.IsNullOrEmpty(text)) { int.TryParse(text, out moderatorCount); }
                 return moderatorCount;
             }
         }

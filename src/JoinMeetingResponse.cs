@@ -10,8 +10,8 @@ namespace BigBlueButtonSDK
             // running.
             get
             {
-                string discard = GetValueByName("running");
-                return discard == "true";
+                string running = GetValueByName("running");
+                return running == "true";
             }
         }
     }
