@@ -22,12 +22,12 @@ namespace BigBlueButtonSDK
             {
                 // Cleared first so a reparse does not duplicate entries.
                 _meetings.Clear();
-                foreach (XmlNode item1 in node.ChildNodes)
+                foreach (XmlNode itemNode in node.ChildNodes)
                 {
                     Meeting meeting = new Meeting();
-                    foreach (XmlNode item in item1.ChildNodes)
+                    foreach (XmlNode childNode in itemNode.ChildNodes)
                     {
-                        meeting.AddHashTable(item.Name, item.InnerText);
+                        meeting.AddHashTable(childNode.Name, childNode.InnerText);
                     }
                     //add response xml into the object
                     meeting.Response = node.InnerXml;

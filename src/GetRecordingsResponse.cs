@@ -22,12 +22,12 @@ namespace BigBlueButtonSDK
             {
                 // Cleared first so a reparse does not duplicate entries.
                 _recordings.Clear();
-                foreach (XmlNode item1 in node.ChildNodes)
+                foreach (XmlNode itemNode in node.ChildNodes)
                 {
                     Recording recording = new Recording();
-                    foreach (XmlNode item in item1.ChildNodes)
+                    foreach (XmlNode childNode in itemNode.ChildNodes)
                     {
-                        recording.AddHashTable(item.Name, item.InnerText);
+                        recording.AddHashTable(childNode.Name, childNode.InnerText);
                     }
                     //add response xml into the object
                     recording.Response = node.InnerXml;
