@@ -51,9 +51,9 @@ namespace BigBlueButtonSDK
                 return General.MillisecondsToDateTime(startTime);
             }
             set {
-                string createTime = General.DateTimeToMilliseconds(value);
+                string startTime = General.DateTimeToMilliseconds(value);
                 // Stored with the same epoch-milliseconds encoding the getter parses.
-                AddHashTable("startTime", createTime);
+                AddHashTable("startTime", startTime);
             }
         }
         
@@ -64,8 +64,8 @@ namespace BigBlueButtonSDK
                 return General.MillisecondsToDateTime(endTime);
             }
             set {
-                string createTime = General.DateTimeToMilliseconds(value);
-                AddHashTable("endTime", createTime);
+                string endTime = General.DateTimeToMilliseconds(value);
+                AddHashTable("endTime", endTime);
             }
         }
     }
