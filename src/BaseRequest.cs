@@ -25,7 +25,7 @@ namespace BigBlueButtonSDK
         /// Get API URL
         /// </summary>
         /// <param name="MethodName">API method</param>
-        /// <param name="IsForEncrypt">If true, return url is not encrypt</param>
+        /// <param name="IsForEncrypt">If true, return the string that is hashed for the checksum: no "?", checksum or server prefix</param>
         /// <returns></returns>
         public string GetURL(string MethodName,bool IsForEncrypt = false)
         {
@@ -42,15 +42,15 @@ namespace BigBlueButtonSDK
                 url = url + item.Key + "=" + value + "&";
             }
             url = url.TrimEnd('&');
-            string encrypt=string.Empty;
+            string checksum=string.Empty;
             if (!IsForEncrypt)
             {
                 // The checksum is SHA-1 over method name + query string + salt. Example:
                 // SHA1("createname=a" + salt), appended as &checksum=<40 hex chars>.
                 var str = GetURL(MethodName, true);
                 str = str + _securitySalt;
-                encrypt = General.GetSHA1(str);
-                url += "&checksum=" + encrypt;
+                checksum = General.GetSHA1(str);
+                url += "&checksum=" + checksum;
                 // The server prefix is added only to the full URL, never to the string that is
                 // hashed.
                 url = _serverURL + url;
